@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Rotate : MonoBehaviour {
+
+	/// <summary>
+	/// Kept as its own copy so Update never reads back Unity's normalised euler angles.
+	/// </summary>
+	private Vector3 angle;
+
+	// Use this for initialization
+	void Start () {
+		angle = transform.eulerAngles;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Spins at 100 degrees per second about Y, whatever the frame rate.
+		angle.y += Time.deltaTime * 100;
+		transform.eulerAngles = angle;
+	}
+}
