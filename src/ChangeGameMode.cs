@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class ChangeGameMode : MonoBehaviour, IPointerDownHandler
 {
-	public GameMode gameMode;
+	public GameManagerSlingshot.GameMode gameMode;
     public GUITexture backgroundGO;
     public static bool canChoose = true;
     private float pressedTime;

@@ -11,6 +11,8 @@ using UnityEngine.SceneManagement;
 /// reporting. Other scripts reach it through instance, which is set in Awake.
 /// </summary>
 public class GameManagerSlingshot : MonoBehaviour {
+	public enum GameMode { Casual, Hard, Insane, MLG, Orbit, Jump, Endless }
+
 	public bool isCamPaused;
 	int stars=0;
 	[HideInInspector]
@@ -139,6 +141,7 @@ public class GameManagerSlingshot : MonoBehaviour {
 	/// <param name="incr">Value added to the score.</param>
 	public void incrementScore(int incr){
 		score+=(incr);
+		AlternateOnScore.alternate = score % 2 != 0;
 		scoreGUI.text=score+"";
 	}
 
@@ -172,7 +175,9 @@ public class GameManagerSlingshot : MonoBehaviour {
 	/// </summary>
 	public void SetupScoreScreen(){
 
+		MenuScript.Score = score;
 		UIManager.instance.setUImode (MenuMode.ScoreScreen);
+		SetNewHighScoreIfBeaten ();
 		if(currentGame!=null)
 			Destroy (currentGame);
 
@@ -195,6 +200,8 @@ public class GameManagerSlingshot : MonoBehaviour {
 	/// Determines the game to spawn.
 	/// </summary>
 	public GameObject DetermineGameToSpawn(){
+		if (Array.IndexOf (challenges, nextToSpawnPrefab) >= 0)
+			return nextToSpawnPrefab;
 		// Levels is indexed by the GameMode integer value, so its order must match the enum.
 		return Levels[(int)gameMode];
 	}

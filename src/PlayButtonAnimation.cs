@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PlayButtonAnimation : MonoBehaviour {
 
-    public GameManagerWave gameManager;
+    public GameManagerSlingshot gameManager;
 
     public Texture idleTexture;
     public Texture pressedTexture;
@@ -28,7 +28,7 @@ public class PlayButtonAnimation : MonoBehaviour {
     {
         GetComponent<GUITexture>().texture = idleTexture;
         // OnMouseUp fires even when the release is off the button, so any release starts the game.
-        gameManager.startGame();
+        gameManager.StartGame();
 
     }
 }

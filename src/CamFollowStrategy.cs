@@ -1,0 +1,5 @@
+public enum CamFollowStrategy
+{
+	Normal,
+	Jump
+}
