@@ -28,7 +28,7 @@ namespace UnityEngine
 		{
 			List<Component> queue = loadQueue;
 			loadQueue = null;
-			foreach (Component c in queue)
+			foreach (Component c in queue.Distinct())
 				if (!c.destroyed && c.gameObject.activeInHierarchy) Activate(c);
 		}
 
@@ -262,12 +262,13 @@ namespace UnityEngine
 			foreach (Rigidbody2D body in Live<Rigidbody2D>().ToList())
 			{
 				if (body.isKinematic) continue;
+				CircleCollider2D circle = body.GetComponent<CircleCollider2D>();
+				Vector2 from = body.transform.position;
 				body.velocity += Physics2D.gravity * body.gravityScale * dt;
 				body.transform.position += (Vector3)(body.velocity * dt);
-				CircleCollider2D circle = body.GetComponent<CircleCollider2D>();
 				if (circle == null || circle.isTrigger) continue;
 				foreach (EdgeCollider2D edge in Live<EdgeCollider2D>().Where(e => !e.isTrigger && e.gameObject != body.gameObject))
-					edge.Bounce(body, circle);
+					edge.Bounce(body, circle, from + circle.offset);
 			}
 
 			var colliders = Live<Collider2D>().Where(c => !(c is EdgeCollider2D)).ToList();

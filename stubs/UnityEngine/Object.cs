@@ -31,6 +31,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, Quaternion.identity);
 		public static void Destroy(Object obj) { if (obj != null) Engine.destroyQueue.Add(obj); }
+		public static T[] FindObjectsOfType<T>() where T : Component => Engine.Live<T>().ToArray();
 	}
 
 	public sealed class GameObject : Object
@@ -85,6 +86,7 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault(c => !((Component)(object)c).destroyed);
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
 		internal IEnumerable<GameObject> Tree(bool includeInactive)
 		{

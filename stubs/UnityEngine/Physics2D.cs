@@ -55,17 +55,18 @@ namespace UnityEngine
 	{
 		public Vector2[] points = new Vector2[0];
 
-		internal void Bounce(Rigidbody2D body, CircleCollider2D circle)
+		// The ball is kept on the side of each segment that it came from, so a fast one cannot pass through.
+		internal void Bounce(Rigidbody2D body, CircleCollider2D circle, Vector2 from)
 		{
 			for (int i = 0; i + 1 < points.Length; i++)
 			{
 				Vector2 a = transform.TransformPoint(points[i]), b = transform.TransformPoint(points[i + 1]);
 				Vector2 ab = b - a, c = circle.center;
-				float t = Mathf.Clamp01(Vector2.Dot(c - a, ab) / Mathf.Max(Vector2.Dot(ab, ab), 1e-6f));
-				Vector2 d = c - (a + ab * t);
-				float dist = d.magnitude, r = circle.worldRadius;
-				if (dist >= r || dist < 1e-6f) continue;
-				Vector2 n = d / dist;
+				Vector2 n = new Vector2(-ab.y, ab.x).normalized;
+				if (Vector2.Dot(from - a, n) < 0) n = -n;
+				float t = Vector2.Dot(c - a, ab) / Mathf.Max(Vector2.Dot(ab, ab), 1e-6f);
+				float dist = Vector2.Dot(c - a, n), r = circle.worldRadius;
+				if (t < 0 || t > 1 || dist >= r) continue;
 				float vn = Vector2.Dot(body.velocity, n);
 				if (vn < 0) body.velocity -= 2 * vn * n;
 				body.transform.position += (Vector3)(n * (r - dist));
