@@ -40,6 +40,7 @@ namespace UnityEngine
 			foreach (Component c in live) c.destroyed = true;
 			objects.Clear(); live.Clear(); destroyQueue.Clear(); touching.Clear(); exceptions.Clear();
 			Time.time = 0; Time.timeScale = 1; fixedTime = 0; frameCount = 0;
+			Input.keysDown.Clear(); Input.mouseButtonDown = false; Application.logMessageReceived = null;
 		}
 
 		internal static void Added(Component c)
