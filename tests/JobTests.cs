@@ -200,8 +200,9 @@ public class JobTests : GameTest
 		Run("call Theme changeThemeBackwards", "frames 1");
 		Assert.Equal(1, PlayerPrefs.GetInt("theme"));
 		Assert.Equal("dark", TextOf("ThemeLabel"));
-		Run("call Theme changeThemeBackwards");
+		Run("call Theme changeThemeBackwards", "call GameManager RestartGame", "frames 2");
 		Assert.Equal(0, PlayerPrefs.GetInt("theme"));
+		Assert.Equal(ChangeThemeScript.hexToColor("eaeaea"), Obj("TrailBlocker").GetComponent<SpriteRenderer>().color);
 	}
 
 	[Fact]
