@@ -13,6 +13,12 @@ public static class Host
 {
 	public static void Run(string line)
 	{
+		try { Command(line); }
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("bad arguments: " + line); }
+	}
+
+	static void Command(string line)
+	{
 		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
 		Console.WriteLine("> " + line);

@@ -9,6 +9,8 @@ public static class Program
 	{
 		PlayerPrefs.Load(PrefsFile);
 		Scene.Build();
+		// The first frame runs before any input, as in Unity.
+		Engine.Step();
 		string line;
 		while ((line = Console.ReadLine()) != null) Host.Run(line);
 		PlayerPrefs.Save(PrefsFile);
