@@ -154,8 +154,16 @@ namespace UnityEngine
 				if (c is MonoBehaviour && IsLive(c) && (which ?? (x => x.started))(c)) Call(c, message);
 		}
 
+		// What the host destroyed between frames is gone before the next one, as a click's Destroy is in Unity.
+		static void DestroyQueued()
+		{
+			foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
+			destroyQueue.Clear();
+		}
+
 		public static void Step()
 		{
+			DestroyQueued();
 			frameCount++;
 			Broadcast("Start", c => !c.started && (c.started = true));
 			float dt = frameTime * Time.timeScale;
@@ -173,8 +181,7 @@ namespace UnityEngine
 			Resume(false);
 			Broadcast("OnGUI");
 			Resume(true);
-			foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
-			destroyQueue.Clear();
+			DestroyQueued();
 			Input.keysDown.Clear();
 			Input.mouseButtonDown = false;
 		}

@@ -23,7 +23,7 @@ namespace UnityEngine
 		}
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public static implicit operator bool(Object o) => o != null;
-		public override bool Equals(object o) => o is Object other ? this == other : o == null && destroyed;
+		public override bool Equals(object o) => ReferenceEquals(this, o) || (o == null && destroyed);
 		public override int GetHashCode() => id;
 		public override string ToString() => name;
 

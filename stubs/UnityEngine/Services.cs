@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 	}
 
-	public enum KeyCode { None, Backspace, Return, Escape, Space }
+	public enum KeyCode { None, Escape }
 
 	// The host sets input for one frame; the engine clears it when the frame ends.
 	public static class Input
@@ -33,7 +33,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 		public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out int v) ? v : defaultValue;
 		public static void SetInt(string key, int value) { ints[key] = value; }
-		public static bool HasKey(string key) => ints.ContainsKey(key);
 		public static void DeleteAll() { ints.Clear(); }
 
 		public static void Load(string path)
@@ -49,7 +48,7 @@ namespace UnityEngine
 		public static void Save(string path) { File.WriteAllLines(path, ints.Select(p => p.Key + "=" + p.Value)); }
 	}
 
-	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { Portrait, LandscapeLeft }
 
 	public static class Screen
 	{

@@ -129,7 +129,6 @@ namespace UnityEngine
 		public static float Asin(float f) => (float)Math.Asin(f);
 		public static float Acos(float f) => (float)Math.Acos(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Min(float a, float b) => Math.Min(a, b);
 		public static float Max(float a, float b) => Math.Max(a, b);
 		public static float Clamp(float v, float min, float max) => Math.Max(min, Math.Min(max, v));
 		public static float Clamp01(float v) => Clamp(v, 0, 1);
