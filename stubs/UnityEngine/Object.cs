@@ -29,7 +29,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) => Engine.Clone(original, null, Quaternion.identity);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
-		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, Quaternion.identity);
 		public static void Destroy(Object obj) { if (obj != null) Engine.destroyQueue.Add(obj); }
 		public static T[] FindObjectsOfType<T>() where T : Component => Engine.Live<T>().ToArray();
 	}

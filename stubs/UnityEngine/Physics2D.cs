@@ -11,10 +11,9 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public float gravityScale = 1;
-		public float mass = 1;
 		public bool isKinematic;
 
-		public void AddForce(Vector2 force) { velocity += force / mass * Time.fixedDeltaTime; }
+		public void AddForce(Vector2 force) { velocity += force * Time.fixedDeltaTime; }
 	}
 
 	public class Collider2D : Behaviour
