@@ -356,6 +356,14 @@ public class JobTests : GameTest
 	public void DecorationsMove()
 	{
 		Launch();
+		GenerateLevel generator = Obj("Generator").GetComponent<GenerateLevel>();
+		LineHinges[] lines;
+		while ((lines = UnityEngine.Object.FindObjectsOfType<LineHinges>()).Length < 2) { generator.genBlock(); Run("frames 1"); }
+		foreach (LineHinges l in lines)
+		{
+			Assert.Equal(l.lineHinges[0].transform.position, l.GetComponent<LineRenderer>().positions[0]);
+			Assert.Equal(l.lineHinges[1].transform.position, l.GetComponent<LineRenderer>().positions[1]);
+		}
 		Run("frames 10");
 		Transform spinner = UnityEngine.Object.FindObjectsOfType<Rotate>()[0].transform;
 		Transform loot = UnityEngine.Object.FindObjectsOfType<RotateTimeObject>()[0].transform;
@@ -366,7 +374,6 @@ public class JobTests : GameTest
 		Assert.NotEqual(lootBefore.w, loot.rotation.w);
 		Assert.NotEqual(sunSpeed, Obj("Sun").GetComponent<RotateGameobject>().rotationSpeed);
 		LineHinges line = UnityEngine.Object.FindObjectsOfType<LineHinges>()[0];
-		Assert.Equal(line.lineHinges[1].transform.position.x, line.GetComponent<LineRenderer>().positions[1].x);
 		Assert.False(line.GetComponent<MeshRenderer>().enabled);
 		Assert.Equal(1, line.incrementScore());
 		Assert.Equal(0, line.incrementScore());

@@ -256,7 +256,7 @@ namespace UnityEngine
 		static object Remap(object value, Dictionary<Object, Object> map)
 		{
 			if (value is Object o && map.TryGetValue(o, out Object mapped)) return mapped;
-			if (value is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+			if (value is Array a)
 			{
 				Array b = (Array)a.Clone();
 				for (int i = 0; i < b.Length; i++) b.SetValue(Remap(b.GetValue(i), map), i);
