@@ -83,8 +83,8 @@ public class BuyBallsShop : MonoBehaviour
             }
         }
 
-        // Uses the ID to index ballGOs, so there must be at least as many items as balls.
-        currentActiveGO = ballGOs[currentBall.ballID];
+        // ballGOs show the balls in cost order, so the item is found by the ball's place in that order.
+        currentActiveGO = ballGOs[balls.OrderBy(x => x.cost).ToList().IndexOf(currentBall)];
 
         setupBallGOs();
     }

@@ -362,6 +362,7 @@ public class GameManagerSlingshot : MonoBehaviour {
 			return;
 		}
 		nextToSpawnPrefab = challenges[currentChallengeLevel-1];
+		currentChallengeStringForLeaderboardStuff = "LEADERBOARD_ID_CHALLENGE" + currentChallengeLevel;
 		setupNewGame();
 	}
 
@@ -422,6 +423,8 @@ public class GameManagerSlingshot : MonoBehaviour {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 				
 		}
+		if (gameHasStarted)
+			time += Time.deltaTime;
 	}
 
 

@@ -50,10 +50,10 @@ public class ScreenEdgeColliders : MonoBehaviour {
 			return;
 		}
 
-		Vector2 botLeft = cam.ScreenToWorldPoint(new Vector3(0, -cam.pixelHeight - 1000, cam.nearClipPlane) - transform.position);
-		Vector2 topLeft = cam.ScreenToWorldPoint(new Vector3(0, cam.pixelHeight + 1000, cam.nearClipPlane) - transform.position);
-		Vector2 topRight = cam.ScreenToWorldPoint(new Vector3(cam.pixelWidth, cam.pixelHeight + 1000, cam.nearClipPlane) - transform.position);
-		Vector2 botRight = cam.ScreenToWorldPoint(new Vector3(cam.pixelWidth, -cam.pixelHeight - 1000, cam.nearClipPlane) - transform.position);
+		Vector2 botLeft = cam.ScreenToWorldPoint(new Vector3(0, -cam.pixelHeight - 1000, cam.nearClipPlane)) - transform.position;
+		Vector2 topLeft = cam.ScreenToWorldPoint(new Vector3(0, cam.pixelHeight + 1000, cam.nearClipPlane)) - transform.position;
+		Vector2 topRight = cam.ScreenToWorldPoint(new Vector3(cam.pixelWidth, cam.pixelHeight + 1000, cam.nearClipPlane)) - transform.position;
+		Vector2 botRight = cam.ScreenToWorldPoint(new Vector3(cam.pixelWidth, -cam.pixelHeight - 1000, cam.nearClipPlane)) - transform.position;
 		
 		x_min = topLeft.x;
 		x_max = topRight.x;

@@ -21,9 +21,9 @@ public class SoundScript : MonoBehaviour {
 	void Awake(){
 		instance = this;
 		int on = PlayerPrefs.GetInt ("SoundsOn", 1);
-		if (on == 0) {
-			// A saved 0 flips the default on state to off. This also zeroes AudioListener.volume
-			// and rewrites the pref.
+		if (on == 0 && toggle) {
+			// A saved 0 flips the on state to off, unless it is off already from an earlier scene.
+			// This also zeroes AudioListener.volume and rewrites the pref.
 			toggleSound();
 		}
 		playBackgroundMusic ();

@@ -221,6 +221,13 @@ public class JobTests : GameTest
 		Run("call Options toggleSound");
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal("on", TextOf("SoundState"));
+		Run("call Options toggleSound");
+		Engine.Reset();
+		Scene.Build();
+		Run("frames 2");
+		Assert.False(SoundScript.isSoundOn());
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal(0, PlayerPrefs.GetInt("SoundsOn"));
 	}
 
 	[Fact]
@@ -248,12 +255,15 @@ public class JobTests : GameTest
 		Run("call Level1 startLevel", "frames 2");
 		Assert.Equal("Challenge1(Clone)", Manager.currentGame.name);
 		Manager.incrementBonus(4);
-		Run("call GameManager wonChallenge");
+		Drag(540, 200);
+		Run("frames 60", "call GameManager wonChallenge", "frames 60");
 		Assert.True(Shows("CompletedChallenge"));
-		Assert.Equal(54, Manager.getChallengesScore());
-		Assert.Equal(new long[] { 54000 }, Social.scores[""]);
+		Assert.InRange(Manager.getTime(), 0.9, 1.1);
+		Assert.Equal(54 - 3 * Manager.getTime(), Manager.getChallengesScore(), 3);
+		long reported = (long)(Manager.getChallengesScore() * 1000);
+		Assert.Equal(new[] { reported }, Social.scores["LEADERBOARD_ID_CHALLENGE1"]);
 		Run("down ChallengeHighscore");
-		Assert.Contains("Leaderboard : 54000", output.ToString());
+		Assert.Contains("Leaderboard LEADERBOARD_ID_CHALLENGE1: " + reported, output.ToString());
 		Run("call GameManager setupNextChallenge false", "frames 1");
 		Assert.Equal("Challenge2(Clone)", Manager.currentGame.name);
 		Run("call GameManager setupNextChallenge true", "frames 1");
