@@ -27,7 +27,7 @@ public class BallCatcher : MonoBehaviour {
         // Flings outward from the catcher's centre through the ball, with a fixed force of 850.
         Vector3 push = 850 * ((Vector2)ball.transform.position - (Vector2)transform.position).normalized;
 
-        ball.GetComponent<BallMovement>().ReleaseBallFromBallCatcher();
+        ball.ReleaseBallFromBallCatcher();
         ball.GetComponent<Rigidbody2D>().AddForce(push);
         ball = null;
     }

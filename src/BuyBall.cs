@@ -28,7 +28,7 @@ public class BuyBall : MonoBehaviour
 		bgTop.color = ChangeThemeScript.hexToColor("37274c");
 		ballImage.color = Color.white;
 		ballImage.material = ChangeThemeScript.instance.GetPlayerMaterial();
-		bgBottom.GetComponent<Image>().color = Color.white;
+		bgBottom.color = Color.white;
 		pressedTime = 0;
 	}
 
@@ -134,7 +134,7 @@ public class BuyBall : MonoBehaviour
 
 			Vector3 spawnPoint = new Vector3(middle.x + variationX,middle.y+ variationY,0);
 
-			starAnimation.GetComponent<RectTransform>().transform.position = spawnPoint;
+			starAnimation.transform.position = spawnPoint;
 			// Random scale of 0.66 to 1.32 times, since the int Range gives 2, 3 or 4.
 			starAnimation.transform.localScale = starAnimation.transform.localScale * Random.Range(2,5) * 0.33f;
 			yield return new WaitForSeconds(0.1f);

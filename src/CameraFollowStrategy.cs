@@ -49,10 +49,8 @@ public class CameraFollowJumpStrategy : CameraFollowStrategy
     {
         if (CameraFollow.instance.chickenPlayer != null)
         {
-            float moving = 0;
-
             // The target is 1.43 above the player, with x forced to 0.
-            moving = CameraFollow.instance.chickenPlayer.transform.position.y + 1.43f;
+            float moving = CameraFollow.instance.chickenPlayer.transform.position.y + 1.43f;
             CameraFollow.instance.moveToPos = new Vector3(0, moving, 0);
 
             // Ratchet: the target never drops below the previous one. oldMovePos starts at zero,

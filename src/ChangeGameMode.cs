@@ -22,8 +22,6 @@ public class ChangeGameMode : MonoBehaviour, IPointerDownHandler
 			activeButton.SetActive(false);
         }
 
-        GUIText[] texts = GetComponentsInChildren<GUIText>();
-
         SetupNewUI();
 
 		activeButton.GetComponent<Image>().sprite = BuyBallsShop.instance.getCurrentBall().ballSprite;

@@ -140,7 +140,7 @@ public class GameManagerSlingshot : MonoBehaviour {
 	/// </summary>
 	/// <param name="incr">Value added to the score.</param>
 	public void incrementScore(int incr){
-		score+=(incr);
+		score+=incr;
 		AlternateOnScore.alternate = score % 2 != 0;
 		scoreGUI.text=score+"";
 	}

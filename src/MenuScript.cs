@@ -10,7 +10,7 @@ public class MenuScript : MonoBehaviour
 	void OnEnable()
 	{
 		// Shows the record before this run may replace it; the default is 0.
-		highScore.GetComponent<GUIText> ().text = "BEST: " + System.Environment.NewLine + PlayerPrefs.GetInt ("highscore", 0) + "";
+		highScore.text = "BEST: " + System.Environment.NewLine + PlayerPrefs.GetInt ("highscore", 0);
 
 		if (Score > PlayerPrefs.GetInt("highscore", 0)) 
 		{
@@ -57,6 +57,6 @@ public class MenuScript : MonoBehaviour
             lastRunCongratulationsText.text = "WAVE";
         }
 
-        lastRunScore.GetComponent<GUIText>().text = "SCORE: " + System.Environment.NewLine + Score + "";
+        lastRunScore.text = "SCORE: " + System.Environment.NewLine + Score;
 	}
 }

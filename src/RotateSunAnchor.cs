@@ -26,7 +26,7 @@ public class RotateSunAnchor : MonoBehaviour {
 
 			// The factor ranges from 0.04 to 1.44 times the starting speed, e.g. (0.2 + 1)^2 =
 			// 1.44.
-			sunRotation.rotationSpeed = sunStartRotation*Mathf.Pow(0.2f+Mathf.Abs(Mathf.Sin(degree)),2);;
+			sunRotation.rotationSpeed = sunStartRotation*Mathf.Pow(0.2f+Mathf.Abs(Mathf.Sin(degree)),2);
 			yield return new WaitForEndOfFrame();
 		}
 
