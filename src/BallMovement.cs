@@ -19,7 +19,7 @@ public class BallMovement : MonoBehaviour
 
 	void Start()
 	{
-		CameraFollow.instance.chickenPlayer = gameObject;
+		CameraFollow.instance.player = gameObject;
 	}
 
 	public void OnMouseDown()

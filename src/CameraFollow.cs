@@ -4,7 +4,7 @@ using System.Collections;
 public class CameraFollow : MonoBehaviour {
 
     [HideInInspector]
-    public GameObject chickenPlayer;
+    public GameObject player;
     [HideInInspector]
     public Vector3 shouldPos;
     /// <summary>

@@ -17,7 +17,7 @@ public class CameraFollowNormalStrategy : CameraFollowStrategy
 
     private void OLDMOVE()
     {
-        if (CameraFollow.instance.chickenPlayer != null)
+        if (CameraFollow.instance.player != null)
         {
             float moving = 0;
 
@@ -26,7 +26,7 @@ public class CameraFollowNormalStrategy : CameraFollowStrategy
             {
                 // The player's screen height is turned into a 0–1 fraction t. With speed 1 and the
                 // player mid-screen, this gives 2*2*0.5-1 = 1 minus the offset.
-                moving = 2 * (CameraFollow.instance.followPlayerSpeed + 1) * CameraFollow.instance.cam.WorldToScreenPoint(CameraFollow.instance.chickenPlayer.transform.position).y / CameraFollow.instance.cam.pixelHeight - 1 - CameraFollow.instance.camPositionBeforeFollowPlayer;
+                moving = 2 * (CameraFollow.instance.followPlayerSpeed + 1) * CameraFollow.instance.cam.WorldToScreenPoint(CameraFollow.instance.player.transform.position).y / CameraFollow.instance.cam.pixelHeight - 1 - CameraFollow.instance.camPositionBeforeFollowPlayer;
                 // Clamped so the player never pulls the camera down.
                 if (moving < 0)
                     moving = 0;
@@ -47,10 +47,10 @@ public class CameraFollowJumpStrategy : CameraFollowStrategy
 {
     public override void Follow()
     {
-        if (CameraFollow.instance.chickenPlayer != null)
+        if (CameraFollow.instance.player != null)
         {
             // The target is 1.43 above the player, with x forced to 0.
-            float moving = CameraFollow.instance.chickenPlayer.transform.position.y + 1.43f;
+            float moving = CameraFollow.instance.player.transform.position.y + 1.43f;
             CameraFollow.instance.moveToPos = new Vector3(0, moving, 0);
 
             // Ratchet: the target never drops below the previous one. oldMovePos starts at zero,

@@ -15,6 +15,6 @@ public class DestroyerScript : MonoBehaviour
             return;
         }
         // Anything else entering must have a parent; the whole parent is removed.
-        Destroy (other.gameObject.transform.parent.gameObject);  // destroys the temple that fell off screen
+        Destroy (other.gameObject.transform.parent.gameObject);  // destroys the segment that fell off screen
 	}
 }

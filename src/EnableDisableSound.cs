@@ -9,11 +9,11 @@ public class EnableDisableSound : MonoBehaviour
     void OnEnable()
     {
         // Set on every enable so reopened options show the current state.
-        setGuiTexture();
+        setSoundText();
         soundText.text = LocalizedStrings.GetString("Options", "Sound");
     }
     
-    void setGuiTexture()
+    void setSoundText()
     {
         if (SoundScript.isSoundOn())
             soundTextOnOff.text = LocalizedStrings.GetString("Options", "SoundOn");
@@ -26,6 +26,6 @@ public class EnableDisableSound : MonoBehaviour
         SoundScript.toggleSound();
         SoundScript.instance.playClickedButton();
         // Refresh after toggling so the label shows the new state.
-        setGuiTexture();
+        setSoundText();
     }
 }

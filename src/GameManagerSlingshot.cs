@@ -105,13 +105,13 @@ public class GameManagerSlingshot : MonoBehaviour {
 
 	}
 	void Start(){
-		StartCoroutine (Test());
+		StartCoroutine (ShowLeaderboardStatus());
 	}
 	/// <summary>
 	/// Every 2 seconds, for as long as this object lives, writes the leaderboard load result into
 	/// gui.
 	/// </summary>
-	IEnumerator Test(){
+	IEnumerator ShowLeaderboardStatus(){
 		while(true){
 			yield return new WaitForSeconds (2);
 			GooglePlayGames.PlayGamesPlatform.Instance.LoadScores (

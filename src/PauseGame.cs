@@ -13,9 +13,9 @@ public class PauseGame : MonoBehaviour {
 	/// Refreshes the icon each time this is re-enabled, so it matches isPaused.
 	/// </summary>
 	void OnEnable(){
-		setGuiTexture ();
+		setIcon ();
 	}
-	private void setGuiTexture(){
+	private void setIcon(){
 		if (isPaused) {
 			img.sprite = playIcon;
 		} else {
@@ -36,6 +36,6 @@ public class PauseGame : MonoBehaviour {
 
 
 
-		setGuiTexture ();
+		setIcon ();
 	}
 }

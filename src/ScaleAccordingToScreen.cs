@@ -7,10 +7,10 @@ public class ScaleAccordingToScreen : MonoBehaviour {
 	void Start () {
 		// This ratio is height over width, e.g. 1920/1080 ≈ 1.78. An x scale of 2 then gives a y
 		// scale of about 1.125, and z is forced to 1.
-		float currentWidth=((float)(Screen.height)/Screen.width); //finds screen scale
+		float screenRatio=(float)Screen.height/Screen.width; //finds screen scale
 		float xScale= transform.localScale.x;
 
-		float scale=xScale/currentWidth;
+		float scale=xScale/screenRatio;
 		transform.localScale = new Vector3 (xScale, scale,1);
 		
 	}
